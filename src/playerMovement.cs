@@ -339,13 +339,31 @@ void Update()
 		}
     }
     /// <summary>
-    /// Movement order here is Up, Down, Left, Right, which differs from the animation order in
-    /// Update, so holding two keys can move one way while animating another.
+    /// Movement order here is Right, Left, Up, Down, the order of the walk flags in Update, so
+    /// holding two keys moves the way the flags show.
     /// </summary>
     void yuru()
 	{
 
-		if ( Input.GetKey( KeyCode.UpArrow ) )
+		if( Input.GetKey( KeyCode.RightArrow))
+		{
+			if((tuttu==true && (kutu_konum=="sagda" || kutu_konum=="solda")) || tuttu==false)
+			{
+				Vector3 pos =transform.position;
+				pos.x += velocity.x * Time.deltaTime;
+				transform.position = pos;
+			}
+		}
+		else if( Input.GetKey( KeyCode.LeftArrow))
+		{
+			if((tuttu==true && (kutu_konum=="sagda" || kutu_konum=="solda")) || tuttu==false)
+			{
+				Vector3 pos =transform.position;
+				pos.x -= velocity.x * Time.deltaTime;
+				transform.position = pos;
+			}
+		}
+		else if ( Input.GetKey( KeyCode.UpArrow ) )
 		{
 			if((tuttu==true && (kutu_konum=="asagida" || kutu_konum=="yukarida")) || tuttu==false)
 			{
@@ -360,24 +378,6 @@ void Update()
 			{
 				Vector3 pos =transform.position;
 				pos.y -= velocity.y * Time.deltaTime;
-				transform.position = pos;
-			}
-		}
-		else if( Input.GetKey( KeyCode.LeftArrow))
-		{
-			if((tuttu==true && (kutu_konum=="sagda" || kutu_konum=="solda")) || tuttu==false)
-			{
-				Vector3 pos =transform.position;
-				pos.x -= velocity.x * Time.deltaTime;
-				transform.position = pos;
-			}
-		}
-		else if( Input.GetKey( KeyCode.RightArrow))
-		{
-			if((tuttu==true && (kutu_konum=="sagda" || kutu_konum=="solda")) || tuttu==false)
-			{
-				Vector3 pos =transform.position;
-				pos.x += velocity.x * Time.deltaTime;
 				transform.position = pos;
 			}
 		}
