@@ -251,6 +251,9 @@ public class kutumoevment : MonoBehaviour
                     // the player.
                     dx=transform.position.x-player_script.transform.position.x;
                     dy=transform.position.y-player_script.transform.position.y;
+                    // The player was just moved, so the carry below starts from where it now is.
+                    x=player_script.transform.position.x;
+                    y=player_script.transform.position.y;
                 }
             }
             else
