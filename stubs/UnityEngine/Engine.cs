@@ -57,9 +57,9 @@ namespace UnityEngine
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
+                Bounds a = colliders[i].bounds;
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Bounds a = colliders[i].bounds;
                     Bounds b = colliders[j].bounds;
                     if (Mathf.Abs(a.center.x - b.center.x) < (a.size.x + b.size.x) / 2
                         && Mathf.Abs(a.center.y - b.center.y) < (a.size.y + b.size.y) / 2)
