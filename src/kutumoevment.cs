@@ -37,8 +37,8 @@ public class kutumoevment : MonoBehaviour
     private SpriteRenderer myRenderer;
 
     /// <summary>
-    /// Latches cift_yakin_mi and ciftler_serbest_mi; neither is ever set back to false here, so
-    /// once both boxes were close and free, the merge keeps going.
+    /// Latches cift_yakin_mi, which is never set back to false here; ciftler_serbest_mi follows
+    /// whether both boxes are free now, so the merge waits while either box is held.
     /// </summary>
     void cift_kontrol()
     {
@@ -58,6 +58,8 @@ public class kutumoevment : MonoBehaviour
         {
             ciftler_serbest_mi=true;
         }
+        else
+            ciftler_serbest_mi=false;
 
     }
 

@@ -170,7 +170,22 @@ public class JobTests
         Near(-11, 10, Scene.Get("kutu2"));
         Scene.Play("T", 1);
         Scene.Play("-", 50);
-        Near(-12.02f, 10, Scene.Get("kutu2"));
+        Near(-12, 10, Scene.Get("kutu2"));
+    }
+
+    [Fact]
+    public void Pair_WaitsWhileThePartnerIsHeld()
+    {
+        Scene.Play("LeftArrow", 150);
+        Scene.Play("UpArrow", 100);
+        Scene.Play("T", 1);
+        Scene.Play("RightArrow", 40);
+        Scene.Play("-", 50);
+        Near(-16, 10, Scene.Get("kutu1"));
+        Near(-8, 10, Scene.Get("kutu2"));
+        Scene.Play("T", 1);
+        Scene.Play("-", 50);
+        Near(-9, 10, Scene.Get("kutu2"));
     }
 
     [Fact]
