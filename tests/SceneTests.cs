@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 // Each test builds the example's scene and plays it through the stand-in's frame loop.
-public class JobTests
+public class SceneTests
 {
     readonly GameObject player;
     readonly playerMovement hareket;
 
-    public JobTests()
+    public SceneTests()
     {
         Scene.Build();
         player = Scene.Get("player");
